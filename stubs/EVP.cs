@@ -1,0 +1,45 @@
+// Stand-in for the EVP vehicle physics package (not rebuilt here): the car's inputs, printed when
+// they change, the chase camera's target, and the engine sound component.
+using UnityEngine;
+
+namespace EVP {
+
+	public class VehicleController : MonoBehaviour {
+		float steer, throttle;
+
+		public float steerInput {
+			get { return steer; }
+			set {
+				if (steer != value) {
+					Engine.Print (name + " steer " + value);
+				}
+				steer = value;
+			}
+		}
+
+		public float throttleInput {
+			get { return throttle; }
+			set {
+				if (throttle != value) {
+					Engine.Print (name + " throttle " + value);
+				}
+				throttle = value;
+			}
+		}
+	}
+
+	public class VehicleCameraController : MonoBehaviour {
+		Transform followed;
+
+		public Transform target {
+			get { return followed; }
+			set {
+				followed = value;
+				Engine.Print (name + " targets " + value.name);
+			}
+		}
+	}
+
+	public class VehicleAudio : MonoBehaviour {
+	}
+}
