@@ -5,13 +5,15 @@ using UnityEngine.UI;
 
 public static class Scenes {
 
-	public static readonly string[] names = { "Loading", "scene1" };
+	public static readonly string[] names = { "Loading", "scene1", "LevelSelection", "Gameplay" };
 
 	public static void Build (int index) {
 		if (index == 0) {
 			Make ("Loading").AddComponent<Loading> ();
 		} else if (index == 1) {
 			Menu ();
+		} else if (index == 2) {
+			Picker ();
 		}
 	}
 
@@ -40,5 +42,22 @@ public static class Scenes {
 		AllGameIcons icons = Make ("AllGameIcons").AddComponent<AllGameIcons> ();
 		icons.icons = new Image[] { Make ("GameIcon1", exit).AddComponent<Image> (), Make ("GameIcon2", exit).AddComponent<Image> () };
 		icons.gameIcons = Sprites ("game icon 1", "game icon 2", "game icon 3", "game icon 4");
+	}
+
+	static void Picker () {
+		LevelSelection picker = Make ("LevelSelection").AddComponent<LevelSelection> ();
+		picker.LevelsContainer = Make ("LevelsContainer");
+		for (int i = 0; i < 3; i++) {
+			GameObject slide = Make ("Slide" + i, picker.LevelsContainer);
+			slide.AddComponent<Image> ();
+			slide.AddComponent<Animator> ();
+			Make ("Lock" + i, slide);
+		}
+		picker.levelSwaps = new GameObject[3];
+		picker.levelSprites = Sprites ("0", "1", "2", "3", "4", "5", "6", "7", "8", "9");
+		picker.leftbtn = Make ("Left").AddComponent<Button> ();
+		picker.rightbtn = Make ("Right").AddComponent<Button> ();
+		picker.ad = picker.gameObject.AddComponent<AudioSource> ();
+		picker.ac = Clip ("click");
 	}
 }
