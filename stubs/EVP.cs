@@ -9,22 +9,12 @@ namespace EVP {
 
 		public float steerInput {
 			get { return steer; }
-			set {
-				if (steer != value) {
-					Engine.Print (name + " steer " + value);
-				}
-				steer = value;
-			}
+			set { steer = Engine.Changed (steer, value, name + " steer " + value); }
 		}
 
 		public float throttleInput {
 			get { return throttle; }
-			set {
-				if (throttle != value) {
-					Engine.Print (name + " throttle " + value);
-				}
-				throttle = value;
-			}
+			set { throttle = Engine.Changed (throttle, value, name + " throttle " + value); }
 		}
 	}
 

@@ -37,11 +37,14 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void SteeringChoiceIsStoredAndReturnsToMain () {
+	public void SteeringChoiceIsStoredAndTheChaseStartsWithIt () {
 		Lines ("wait 0.2", "MainMenu.BtnEvents Settings");
-		foreach (var (choice, steer) in new[] { ("Tilt", 2), ("Buttons", 1), ("Steering", 0) }) {
+		foreach (var (choice, steer) in new[] { ("Tilt", 2), ("Steering", 0), ("Buttons", 1) }) {
 			Assert.Contains ("saved Steer = " + steer + "\nMain shown", Lines ("MainMenu.BtnEvents " + choice, "MainMenu.BtnEvents Settings"));
 		}
+		Application.LoadLevel (3);
+		Assert.Contains ("SteerButtons shown", Lines ("wait 0.2"));
+		Assert.Null (Active<SteeringWheel> ());
 	}
 
 	[Fact]

@@ -28,6 +28,16 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
+		/// Prints the line when value differs from old, and returns value to store.
+		/// </summary>
+		public static T Changed<T> (T old, T value, string line) {
+			if (!EqualityComparer<T>.Default.Equals (old, value)) {
+				Print (line);
+			}
+			return value;
+		}
+
+		/// <summary>
 		/// Replaces every object with those of the scene, built silently, then sends Awake to the
 		/// active ones.
 		/// </summary>
@@ -35,6 +45,7 @@ namespace UnityEngine {
 			objects.Clear ();
 			components.Clear ();
 			invokes.Clear ();
+			pendingLevel = -1;
 			loadedLevel = index;
 			Print ("scene " + index + " " + sceneNames [index] + " loaded");
 			quiet = true;
@@ -68,9 +79,7 @@ namespace UnityEngine {
 			}
 			SendToStarted ("LateUpdate");
 			if (pendingLevel >= 0) {
-				int index = pendingLevel;
-				pendingLevel = -1;
-				LoadScene (index);
+				LoadScene (pendingLevel);
 			}
 		}
 

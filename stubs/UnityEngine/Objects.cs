@@ -24,10 +24,7 @@ namespace UnityEngine {
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool value) {
-			if (active != value) {
-				Engine.Print (name + (value ? " shown" : " hidden"));
-			}
-			active = value;
+			active = Engine.Changed (active, value, name + (value ? " shown" : " hidden"));
 		}
 
 		public T GetComponent<T> () where T : Component {
@@ -71,12 +68,7 @@ namespace UnityEngine {
 
 		public bool enabled {
 			get { return on; }
-			set {
-				if (on != value) {
-					Engine.Print (name + " " + GetType ().Name + (value ? " enabled" : " disabled"));
-				}
-				on = value;
-			}
+			set { on = Engine.Changed (on, value, name + " " + GetType ().Name + (value ? " enabled" : " disabled")); }
 		}
 
 		public bool isActiveAndEnabled { get { return on && gameObject.activeInHierarchy; } }

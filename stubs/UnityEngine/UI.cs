@@ -31,12 +31,7 @@ namespace UnityEngine.UI {
 
 		public bool interactable {
 			get { return on; }
-			set {
-				if (on != value) {
-					Engine.Print (name + (value ? " clickable" : " not clickable"));
-				}
-				on = value;
-			}
+			set { on = Engine.Changed (on, value, name + (value ? " clickable" : " not clickable")); }
 		}
 	}
 }
