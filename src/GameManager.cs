@@ -19,7 +19,7 @@ public class GameManager : MonoBehaviour {
 	int saved_cash;
 	Text cash_text;
 	public GameObject message;
-	Text newmessage;
+	Text messageText;
 	int level;
 	public Text total_cash;
 	public GameObject[] panels;
@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour {
 		// first, it reads the value from the previous scene.
 		level = LevelManager.level;
 		cash_text = GameObject.Find ("GameCash").GetComponent<Text> ();
-		newmessage = message.GetComponent<Text> ();
+		messageText = message.GetComponent<Text> ();
 		ShowGameCash ();
 		message.SetActive (false);
 		activatingPanels (0);
@@ -195,7 +195,7 @@ public class GameManager : MonoBehaviour {
 		GameObject.FindWithTag ("MainCamera").GetComponent<AudioSource> ().enabled = true;
 		ad.Play ();
 		message.SetActive (true);
-		newmessage.text = "Busted";    
+		messageText.text = "Busted";    
 		activatingPanels (3);
 
 		if (level == 2) {
@@ -230,7 +230,7 @@ public class GameManager : MonoBehaviour {
 	public void TimeUpWarning()
 	{
 		message.SetActive (true);
-		newmessage.text = "Last 10 Seconds";    
+		messageText.text = "Last 10 Seconds";    
 			ad.PlayOneShot (Warning);
 	}
 
