@@ -5,16 +5,16 @@ using UnityEngine;
 /// </summary>
 public class Level1 : MonoBehaviour {
 	Transform starting_point, police_starting; 
-	Transform gangsters,police;
+	Transform gangster,police;
 
 	// Use this for initialization
 	void Start () {
 		starting_point = GameObject.FindWithTag("starting").GetComponent<Transform>();
-		gangsters = GameObject.FindWithTag ("gangster").GetComponent<Transform>();
+		gangster = GameObject.FindWithTag ("gangster").GetComponent<Transform>();
 		police = GameObject.Find ("police_car1").GetComponent<Transform> ();
 		police_starting = GameObject.Find ("police_starting_point").GetComponent<Transform> ();
-		gangsters.position = starting_point.position;
-		gangsters.rotation = starting_point.rotation;
+		gangster.position = starting_point.position;
+		gangster.rotation = starting_point.rotation;
 		// Only position is copied for police, so the police car keeps its scene rotation.
 		police.position = police_starting.position;
 	}
