@@ -129,8 +129,7 @@ public class LevelSelection : MonoBehaviour {
 
 		Debug.Log ("Index is "+index);
 
-		int levelToSet;
-		levelToSet = index + 2;
+		int levelToSet = index + 2;
 
 		if (levelToSet == 10) {
 			levelToSet = 0;
@@ -207,7 +206,7 @@ public class LevelSelection : MonoBehaviour {
 		for (int i = 0; i < levelSwaps.Length ; i++) {
 			if (i == 0) {
 				levelSwaps [i].transform.SetSiblingIndex (levelSwaps.Length - 1);
-				(levelSwaps [i].transform).GetComponent<Animator> ().SetFloat ("Pos", 0);
+				levelSwaps [i].transform.GetComponent<Animator> ().SetFloat ("Pos", 0);
 				levelSwaps [i].GetComponent<Image> ().sprite = levelSprites [index];
 				if (index <= unlockLevel) {
 					levelSwaps [i].transform.GetChild(0).gameObject.SetActive (false);
@@ -217,10 +216,10 @@ public class LevelSelection : MonoBehaviour {
 			} else {
 				levelSwaps [i].transform.SetSiblingIndex (i - 1);
 				if (levelSwaps [i].transform.localPosition.x == 0) {
-					(levelSwaps [i].transform).GetComponent<Animator> ().SetFloat ("Pos", 250);
+					levelSwaps [i].transform.GetComponent<Animator> ().SetFloat ("Pos", 250);
 
 				} else if (levelSwaps [i].transform.localPosition.x == 250) {
-					(levelSwaps [i].transform).GetComponent<Animator> ().SetFloat ("Pos", -250);
+					levelSwaps [i].transform.GetComponent<Animator> ().SetFloat ("Pos", -250);
 				}
 			}
 		}
